@@ -356,7 +356,7 @@ namespace evviNia
         {
             PdfSignatureAppearance sap = null;
             PdfDictionary extra = null;
-            Hashtable exc = new Hashtable();
+            var exc = new System.util.NullValueDictionary<PdfName, int>();
             PdfStamper stp = null;
             try
             {
@@ -376,11 +376,11 @@ namespace evviNia
                 var font = new iTextSharp.text.Font(BaseFont.CreateFont(Application.StartupPath + "\\times.ttf", BaseFont.IDENTITY_H, false));
                 font.SetColor(255, 0, 0);
                 sap.Layer2Font = font;
-                sap.Layer2Text = "Ký bởi: " + PdfPKCS7.GetSubjectFields(chain[0]).GetField("CN") + Environment.NewLine + "Ký ngày: " + $"{DateTime.Now:d/M/yyyy HH:mm:ss}";
+                sap.Layer2Text = "Ký bởi: " + PdfPkcs7.GetSubjectFields(chain[0]).GetField("CN") + Environment.NewLine + "Ký ngày: " + $"{DateTime.Now:d/M/yyyy HH:mm:ss}";
                 sap.SetVisibleSignature(new Rectangle(10f, 10f, 500f, 50f), 1, "sign" + new System.Random().Next(1000, 999999).ToString());
-                sap.SetCrypto(null, chain, null, PdfSignatureAppearance.WINCER_SIGNED);
+                sap.SetCrypto(null, chain, null, PdfSignatureAppearance.WincerSigned);
 
-                PdfSignature dic = new PdfSignature(PdfName.ADOBE_PPKMS, PdfName.ADBE_PKCS7_SHA1);
+                PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
                 
                 dic.Date = new PdfDate(sap.SignDate);
                 dic.Name = "";
@@ -391,7 +391,7 @@ namespace evviNia
                 sap.CryptoDictionary = dic;
                 dic = null;
                 int csize = 4000;
-                exc[PdfName.CONTENTS] = (csize * 2 + 2);
+                exc[PdfName.Contents] = (csize * 2 + 2);
                 sap.PreClose(exc);
                 HashAlgorithm sha1 = new SHA1CryptoServiceProvider();
                 Stream s = sap.RangeStream;
@@ -411,7 +411,7 @@ namespace evviNia
                     byte[] paddedSig = new byte[csize];
                     extra = new PdfDictionary();
                     Array.Copy(signData, 0, paddedSig, 0, signData.Length);
-                    extra.Put(PdfName.CONTENTS, new PdfString(paddedSig).SetHexWriting(true));
+                    extra.Put(PdfName.Contents, new PdfString(paddedSig).SetHexWriting(true));
                     sap.Close(extra);
                     return true;
                 }
