@@ -58,6 +58,7 @@ namespace evviNia
             X509Store store = new X509Store(StoreName.AddressBook, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadWrite);
             store.AddRange(chainCerts);
+            store.Close();
 
             
         }
@@ -77,6 +78,7 @@ namespace evviNia
 
             // khởi tạo nếu có lỗi, file ký số sẽ là err
             string daky = "err";
+            fileduocky = System.Text.RegularExpressions.Regex.Replace(fileduocky, @"\.\w+$", m => m.Value.ToLower());
 
             if (fileduocky.Contains(".pdf"))
             {
@@ -141,7 +143,8 @@ namespace evviNia
                     // ký điện tử nếu file là dạng excel
                     var path = Application.StartupPath;
                     var tmpfile = path + "\\tmp.pdf";
-                    ExportExcelToPdf(fileduocky, tmpfile);
+                    if (!ExportExcelToPdf(fileduocky, tmpfile))
+                        throw new InvalidOperationException();
                     if (!SignPdf(cert, tmpfile, fileduocky.Replace(".xlsx", "_daky.pdf")))
                         throw new InvalidOperationException();
                     MessageBox.Show("Ký file .xlsx thành công!" + Environment.NewLine + "File: " + fileduocky.Replace(".xlsx", "_daky.pdf"), "Ký điện tử", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -160,7 +163,8 @@ namespace evviNia
                     // ký điện tử nếu file là dạng excel 97-2003
                     var path = Application.StartupPath;
                     var tmpfile = path + "\\tmp.pdf";
-                    ExportExcelToPdf(fileduocky, tmpfile);
+                    if (!ExportExcelToPdf(fileduocky, tmpfile))
+                        throw new InvalidOperationException();
                     if (!SignPdf(cert, tmpfile, fileduocky.Replace(".xls", "_daky.pdf")))
                         throw new InvalidOperationException();
                     MessageBox.Show("Ký file .xls thành công!" + Environment.NewLine + "File: " + fileduocky.Replace(".xls", "_daky.pdf"), "Ký điện tử", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -189,23 +193,28 @@ namespace evviNia
         public static void ConvertWordToPDF(string input, string output)
         {
             var wordApplication = new Microsoft.Office.Interop.Word.Application();
-            var doc = wordApplication.Documents.Open((object)input);
-            doc.Activate();
+            try
+            {
+                var doc = wordApplication.Documents.Open((object)input);
+                doc.Activate();
 
-            object outputFileName = output;
-            object fileFormat = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatPDF;
+                object outputFileName = output;
+                object fileFormat = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatPDF;
 
-            // Save document into PDF Format
-            doc.SaveAs2(outputFileName,
-                fileFormat);
+                // Save document into PDF Format
+                doc.SaveAs2(outputFileName,
+                    fileFormat);
 
-            // Close the Word document, but leave the Word application open.
-            // doc has to be cast to type _Document so that it will find the
-            // correct Close method.                
-            ((Microsoft.Office.Interop.Word._Document)doc).Close();
-
-            // wordApplication.Quit ends the Word instance
-            ((Microsoft.Office.Interop.Word._Application)wordApplication).Quit();
+                // Close the Word document, but leave the Word application open.
+                // doc has to be cast to type _Document so that it will find the
+                // correct Close method.                
+                ((Microsoft.Office.Interop.Word._Document)doc).Close();
+            }
+            finally
+            {
+                // wordApplication.Quit ends the Word instance
+                ((Microsoft.Office.Interop.Word._Application)wordApplication).Quit();
+            }
         }
 
         public bool ExportExcelToPdf(string workbookPath, string outputPath)
@@ -217,7 +226,16 @@ namespace evviNia
             excelApp.ScreenUpdating = false;
             excelApp.DisplayAlerts = false;
 
-            Microsoft.Office.Interop.Excel.Workbook fWorkbook = excelApp.Workbooks.Open(workbookPath, ReadOnly: true);
+            Microsoft.Office.Interop.Excel.Workbook fWorkbook;
+            try
+            {
+                fWorkbook = excelApp.Workbooks.Open(workbookPath, ReadOnly: true);
+            }
+            catch
+            {
+                excelApp.Quit();
+                throw;
+            }
             if (fWorkbook == null)
             {
                 excelApp.Quit();
@@ -300,16 +318,21 @@ namespace evviNia
             }
 
             package = Package.Open(PathOutput, FileMode.Open, FileAccess.ReadWrite);
-            foreach (PackageRelationship relationship in package.GetRelationshipsByType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"))
+            try
             {
-                AddSignableItems(relationship, partsToSign, relationshipsToSign);
+                foreach (PackageRelationship relationship in package.GetRelationshipsByType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"))
+                {
+                    AddSignableItems(relationship, partsToSign, relationshipsToSign);
+                }
+
+                PackageDigitalSignatureManager digitalSignatureManager = new PackageDigitalSignatureManager(package);
+                digitalSignatureManager.CertificateOption = CertificateEmbeddingOption.InSignaturePart;
+                PackageDigitalSignature signature = digitalSignatureManager.Sign(partsToSign, certificate);
             }
-
-            PackageDigitalSignatureManager digitalSignatureManager = new PackageDigitalSignatureManager(package);
-            digitalSignatureManager.CertificateOption = CertificateEmbeddingOption.InSignaturePart;
-            PackageDigitalSignature signature = digitalSignatureManager.Sign(partsToSign, certificate);
-
-            package.Close();
+            finally
+            {
+                package.Close();
+            }
 
             
             result = true;
@@ -358,6 +381,7 @@ namespace evviNia
             PdfDictionary extra = null;
             var exc = new System.util.NullValueDictionary<PdfName, int>();
             PdfStamper stp = null;
+            FileStream fout = null;
             try
             {
                 X509CertificateParser cp = new X509CertificateParser();
@@ -368,8 +392,9 @@ namespace evviNia
                 aa.Read(bb, 0, (int)aa.Length);
                 aa.Close();
                 var aread = new PdfReader(bb);
+                fout = new FileStream(OutputFile, FileMode.Create);
                 sap = PdfStamper
-                        .CreateSignature(aread, new FileStream(OutputFile, FileMode.OpenOrCreate), '\0')
+                        .CreateSignature(aread, fout, '\0')
                         .SignatureAppearance;
 
                 sap.SignDate = DateTime.Now;
@@ -380,7 +405,7 @@ namespace evviNia
                 sap.SetVisibleSignature(new Rectangle(10f, 10f, 500f, 50f), 1, "sign" + new System.Random().Next(1000, 999999).ToString());
                 sap.SetCrypto(null, chain, null, PdfSignatureAppearance.WincerSigned);
 
-                PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
+                PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Detached);
                 
                 dic.Date = new PdfDate(sap.SignDate);
                 dic.Name = "";
@@ -393,18 +418,17 @@ namespace evviNia
                 int csize = 4000;
                 exc[PdfName.Contents] = (csize * 2 + 2);
                 sap.PreClose(exc);
-                HashAlgorithm sha1 = new SHA1CryptoServiceProvider();
+                var range = new MemoryStream();
                 Stream s = sap.RangeStream;
                 int read = 0;
                 byte[] buff = new byte[8192];
                 while ((read = s.Read(buff, 0, 8192)) > 0)
                 {
-                    sha1.TransformBlock(buff, 0, read, buff, 0);
+                    range.Write(buff, 0, read);
                 }
                 s.Close();
-                sha1.TransformFinalBlock(buff, 0, 0);
                 buff = null;
-                byte[] signData = SignMsg(sha1.Hash, card, false);
+                byte[] signData = SignMsg(range.ToArray(), card, true);
                 if (signData != null)
                 {
 
@@ -419,7 +443,7 @@ namespace evviNia
                 {
                     stp = null;
                     sap = null;
-                    sha1 = null;
+                    range = null;
                     return false;
                 }
             }
@@ -429,6 +453,10 @@ namespace evviNia
                 sap = null;
                 return false;
             }
+            finally
+            {
+                fout?.Close();
+            }
         }
         public static Byte[] SignMsg(Byte[] msg, X509Certificate2 signerCert, Boolean detached)
         {
@@ -436,6 +464,7 @@ namespace evviNia
             SignedCms signedCms = new SignedCms(contentInfo, detached);
             CmsSigner cmsSigner = new CmsSigner(signerCert);
             cmsSigner.IncludeOption = X509IncludeOption.EndCertOnly;
+            cmsSigner.DigestAlgorithm = new Oid("2.16.840.1.101.3.4.2.1"); // SHA-256
             // Sign the CMS/PKCS #7 message.
             try
             {

@@ -38,8 +38,10 @@ namespace evviNia.Tests
             var reader = new PdfReader(pdf);
             var fields = reader.AcroFields;
             var name = Assert.Single(fields.GetSignatureNames());
+            Assert.True(fields.SignatureCoversWholeDocument(name));
             var pkcs7 = fields.VerifySignature(name);
             Assert.True(pkcs7.Verify());
+            Assert.Equal("SHA256", pkcs7.GetHashAlgorithm());
             Assert.Equal(Card.GetNameInfo(X509NameType.SimpleName, false), PdfPkcs7.GetSubjectFields(pkcs7.SigningCertificate).GetField("CN"));
             reader.Close();
         }
@@ -74,8 +76,7 @@ namespace evviNia.Tests
             store.Close();
         }
 
-        [Fact]
-        public void SignsAPdf()
+        static string PlainPdf()
         {
             var input = TempFile("plain.pdf");
             var document = new Document();
@@ -83,8 +84,19 @@ namespace evviNia.Tests
             document.Open();
             document.Add(new Paragraph("Hello"));
             document.Close();
+            return input;
+        }
 
+        [Fact]
+        public void SignsAPdf()
+        {
+            var input = PlainPdf();
             var output = input.Replace(".pdf", "_daky.pdf");
+            Assert.True(Form1.SignPdf(Card, input, output));
+            AssertSignedByCard(output);
+
+            // signing again over a larger earlier output leaves none of its bytes behind
+            File.WriteAllBytes(output, new byte[100000]);
             Assert.True(Form1.SignPdf(Card, input, output));
             AssertSignedByCard(output);
         }
@@ -114,6 +126,12 @@ namespace evviNia.Tests
             Assert.False(Form1.SignPdf(Card, notPdf, notPdf.Replace(".pdf", "_daky.pdf")));
 
             Assert.Null(Form1.SignMsg(new byte[20], new X509Certificate2(Card.RawData), false));
+
+            // a certificate without its key: no signature, and the output file is released
+            var input = PlainPdf();
+            var output = input.Replace(".pdf", "_daky.pdf");
+            Assert.False(Form1.SignPdf(new X509Certificate2(Card.RawData), input, output));
+            new FileStream(output, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 
             using (var form = new Form1())
                 Assert.False(form.ExportExcelToPdf("", TempFile("tmp.pdf")));
