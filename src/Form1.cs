@@ -380,21 +380,20 @@ namespace evviNia
             PdfSignatureAppearance sap = null;
             PdfDictionary extra = null;
             var exc = new System.util.NullValueDictionary<PdfName, int>();
-            PdfStamper stp = null;
             FileStream fout = null;
             try
             {
                 X509CertificateParser cp = new X509CertificateParser();
                 Org.BouncyCastle.X509.X509Certificate[] chain = new Org.BouncyCastle.X509.X509Certificate[] { cp.ReadCertificate(card.RawData) };
-                var aa = new FileStream(InputFile, FileMode.OpenOrCreate, FileAccess.Read);
-                var bb = new byte[aa.Length];
+                var input = new FileStream(InputFile, FileMode.OpenOrCreate, FileAccess.Read);
+                var content = new byte[input.Length];
 
-                aa.Read(bb, 0, (int)aa.Length);
-                aa.Close();
-                var aread = new PdfReader(bb);
+                input.Read(content, 0, content.Length);
+                input.Close();
+                var reader = new PdfReader(content);
                 fout = new FileStream(OutputFile, FileMode.Create);
                 sap = PdfStamper
-                        .CreateSignature(aread, fout, '\0')
+                        .CreateSignature(reader, fout, '\0')
                         .SignatureAppearance;
 
                 sap.SignDate = DateTime.Now;
@@ -422,7 +421,7 @@ namespace evviNia
                 Stream s = sap.RangeStream;
                 int read = 0;
                 byte[] buff = new byte[8192];
-                while ((read = s.Read(buff, 0, 8192)) > 0)
+                while ((read = s.Read(buff, 0, buff.Length)) > 0)
                 {
                     range.Write(buff, 0, read);
                 }
@@ -441,7 +440,6 @@ namespace evviNia
                 }
                 else
                 {
-                    stp = null;
                     sap = null;
                     range = null;
                     return false;
@@ -449,7 +447,6 @@ namespace evviNia
             }
             catch
             {
-                stp = null;
                 sap = null;
                 return false;
             }
