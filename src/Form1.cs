@@ -195,15 +195,12 @@ namespace evviNia
             var wordApplication = new Microsoft.Office.Interop.Word.Application();
             try
             {
-                var doc = wordApplication.Documents.Open((object)input);
+                var doc = wordApplication.Documents.Open(input);
                 doc.Activate();
 
-                object outputFileName = output;
-                object fileFormat = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatPDF;
-
                 // Save document into PDF Format
-                doc.SaveAs2(outputFileName,
-                    fileFormat);
+                doc.SaveAs2(output,
+                    Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatPDF);
 
                 // Close the Word document, but leave the Word application open.
                 // doc has to be cast to type _Document so that it will find the
@@ -306,10 +303,8 @@ namespace evviNia
 
         public bool SignOffice(X509Certificate2 certificate, string PathFileName, string PathOutput)
         {           
-            bool result = false;
             List<Uri> partsToSign = new List<Uri>();
             List<PackageRelationshipSelector> relationshipsToSign = new List<PackageRelationshipSelector>();
-            List<Uri> source = new List<Uri>();
             Package package;
 
             if (PathOutput != PathFileName)
@@ -327,7 +322,7 @@ namespace evviNia
 
                 PackageDigitalSignatureManager digitalSignatureManager = new PackageDigitalSignatureManager(package);
                 digitalSignatureManager.CertificateOption = CertificateEmbeddingOption.InSignaturePart;
-                PackageDigitalSignature signature = digitalSignatureManager.Sign(partsToSign, certificate);
+                digitalSignatureManager.Sign(partsToSign, certificate);
             }
             finally
             {
@@ -335,8 +330,7 @@ namespace evviNia
             }
 
             
-            result = true;
-            return result;
+            return true;
         }
         private void AddSignableItems(
             PackageRelationship relationship,
