@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Packaging;
@@ -274,14 +273,14 @@ namespace evviNia
                     Application.ExecutablePath);
                 FileShellExtension.Register(FileType, KeyName, MenuText, com);
                 this.toolStripStatusLabel1.Text 
-                    = string.Format("{0} đã được đăng ký thành công!", KeyName, KeyName);
+                    = string.Format("{0} đã được đăng ký thành công!", KeyName);
                 return true;
             }
             else if (string.Compare(args[1], "-un", true) == 0)
             {
                 FileShellExtension.Unregister(FileType, KeyName);
                 this.toolStripStatusLabel1.Text
-                    = string.Format("{0} đã được gỡ thành công!", KeyName, KeyName);
+                    = string.Format("{0} đã được gỡ thành công!", KeyName);
                 return true;
             }
 
