@@ -344,9 +344,9 @@ namespace evviNia
                 if (!partsToSign.Contains(target.Uri))
                 {
                     partsToSign.Add(target.Uri);
-                    foreach (PackageRelationship relationship2 in target.GetRelationships())
+                    foreach (PackageRelationship childRelationship in target.GetRelationships())
                     {
-                        AddSignableItems(relationship2, partsToSign, relationshipsToSign);
+                        AddSignableItems(childRelationship, partsToSign, relationshipsToSign);
                     }
                 }
             }
@@ -358,10 +358,10 @@ namespace evviNia
             store.Open(OpenFlags.ReadOnly);
             X509Certificate2Collection certificates = store.Certificates;
             X509Certificate2 certificate = null;
-            X509Certificate2Collection certificates2 = X509Certificate2UI.SelectFromCollection(certificates, "Danh sách chứng thư số", "Hãy chọn một chứng thư số để thực hiện ký", X509SelectionFlag.SingleSelection);
-            if (certificates2.Count > 0)
+            X509Certificate2Collection selectedCertificates = X509Certificate2UI.SelectFromCollection(certificates, "Danh sách chứng thư số", "Hãy chọn một chứng thư số để thực hiện ký", X509SelectionFlag.SingleSelection);
+            if (selectedCertificates.Count > 0)
             {
-                X509Certificate2Enumerator enumerator = certificates2.GetEnumerator();
+                X509Certificate2Enumerator enumerator = selectedCertificates.GetEnumerator();
                 enumerator.MoveNext();
                 certificate = enumerator.Current;
             }
